@@ -1,0 +1,128 @@
+using UnityEngine;
+
+/// <summary>
+/// Shrine activation: while the player stands in the trigger and holds the matching direction, it
+/// moves the checkpoint, raises a loss flag for PlayerController and removes this component so it
+/// fires once.
+/// </summary>
+public class SantuarioController : MonoBehaviour
+{
+    private InputManager input;
+
+    private bool[] santuarios = new bool[4];
+
+    private bool flag;
+    private bool flag2;
+    private bool flag3;
+    private bool flag4;
+
+    [HideInInspector]
+    public static bool perdidaRoja;
+
+    [HideInInspector]
+    public static bool perdidaAzul;
+
+    [HideInInspector]
+    public static bool perdidaAmarilla;
+
+    [HideInInspector]
+    public static bool perdidaVerde;
+
+
+
+    [HideInInspector]
+    public static bool ultimoEvento;
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Requires a scene object named "Input Manager" carrying InputManager, or Start throws.
+        input = GameObject.Find("Input Manager").GetComponent<InputManager>();
+
+        perdidaRoja = perdidaVerde = perdidaAmarilla = perdidaAzul = false;
+
+        ultimoEvento = true;
+
+        // Each instance has its own array, so index 3 is never read in this file.
+        santuarios[0] = true;
+        santuarios[1] = true;
+        santuarios[2] = true;
+        santuarios[3] = false;
+
+    }
+
+    void FixedUpdate()
+    {
+        // Directions are latched in FixedUpdate so OnTriggerStay2D, which runs in the physics
+        // step, sees the current input.
+        if (input.keyUp.down)
+        {
+            flag = true;
+        }
+        else
+        {
+            flag = false;
+        }
+
+        if (input.keyLeft.down)
+        {
+            flag2 = true;
+        }
+        else
+        {
+            flag2 = false;
+        }
+
+        if (input.keyRight.down)
+        {
+            flag3 = true;
+        }
+        else
+        {
+            flag3 = false;
+        }
+
+    }
+
+    private void OnTriggerStay2D(Collider2D other)
+    {
+        if (other.tag == "Player" && santuarios[0] && flag)
+        {
+            PlayerController.checkPoint = this.transform.position;
+            PlayerController.checkpoint1 = true;
+            perdidaRoja = true;
+            santuarios[0] = false;
+            // Destroying the component stops later triggers; one shrine can still fire more than
+            // one branch in the same step if several keys are held.
+            Destroy(GetComponent<SantuarioController>());
+        }
+
+
+        if (other.tag == "Player" && santuarios[1] && flag2)
+        {
+            PlayerController.checkPoint = this.transform.position;
+            // From here on, falling below y = 14 counts as death.
+            PlayerController.limit = 14f;
+            PlayerController.checkpoint1 = false;
+            PlayerController.checkpoint2 = true;
+            perdidaAmarilla = true;
+            santuarios[1] = false;
+            Destroy(GetComponent<SantuarioController>());
+
+        }
+
+        if(other.tag == "Player" && santuarios[2] && flag3)
+        {
+            PlayerController.checkPoint = this.transform.position;
+            PlayerController.checkpoint2 = false;
+            PlayerController.checkpoint3 = true;
+            perdidaAzul = true;
+            santuarios[2] = false;
+            santuarios[3] = true;
+            Destroy(GetComponent<SantuarioController>());
+
+        }
+
+    }
+}
