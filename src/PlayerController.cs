@@ -93,6 +93,8 @@ public class PlayerController : MonoBehaviour
         counter4 = counter3 = counter2 = counter = 0f;
 
         audio = GetComponent<AudioSource>();
+
+        flag = true;
     }
 
     private void Update()

@@ -33,18 +33,18 @@ public class sfxOndas : MonoBehaviour {
 			audio.loop = false;
 		}
 		// The right and left arrows loop the clip while held, and releasing the key stops it.
-		if(Input.GetKeyDown(KeyCode.RightArrow) || Input.GetButton("ButtonX")){
+		if(Input.GetKeyDown(KeyCode.RightArrow) || Input.GetButtonDown("ButtonX")){
 			if(audio.isPlaying == true){
 				audio.Stop();
 			}
 			audio.Play();
 			audio.loop = true;
 		}
-		if(Input.GetKeyUp(KeyCode.RightArrow) || Input.GetButton("ButtonX")){
+		if(Input.GetKeyUp(KeyCode.RightArrow) || Input.GetButtonUp("ButtonX")){
 			audio.Stop();
 			audio.loop = false;
 		}
-		if(Input.GetKeyDown(KeyCode.LeftArrow) || Input.GetButton("ButtonY")){
+		if(Input.GetKeyDown(KeyCode.LeftArrow) || Input.GetButtonDown("ButtonY")){
 			if(audio.isPlaying == true){
 				audio.Stop();
 				
@@ -54,7 +54,7 @@ public class sfxOndas : MonoBehaviour {
 			audio.Play();
 			audio.loop = true;
 		}
-		if(Input.GetKeyUp(KeyCode.LeftArrow) || Input.GetButton("ButtonX")){
+		if(Input.GetKeyUp(KeyCode.LeftArrow) || Input.GetButtonUp("ButtonY")){
 			audio.Stop();
 			audio.loop = false;
 		}
