@@ -111,8 +111,8 @@ public static class Program {
 		p.playerControllers = Blank();
 		p.auraControllers = Blank();
 		p.olaControllers = Blank();
-		p.santuarioRojo = Shrine("Santuario Rojo", 3, 0.5f);
-		p.santuarioAzul = Shrine("Santuario Azul", 6, 0.5f);
+		p.santuarioRojo = Shrine("Santuario Rojo", 3, 0);
+		p.santuarioAzul = Shrine("Santuario Azul", 6, 0);
 		p.santuarioAmarillo = Shrine("Santuario Amarillo", 40, 15.5f);
 		p.santuarioVerde = Make("Santuario Verde", 88, 0.5f).AddComponent<Animator>();
 		Make("Suelo", 45, -1, 110, 1, "Ground");

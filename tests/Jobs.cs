@@ -128,7 +128,7 @@ public class Jobs : Play {
 		Program.Frame("UpArrow");
 		Place(3, -10.5f);
 		Program.Frame("");
-		Assert.Equal(new Vector2(3, 0.5f), At("Jugador"));
+		Assert.Equal(new Vector2(3, 0), At("Jugador"));
 
 		Place(40, 0);
 		Program.Frame("");
@@ -154,7 +154,7 @@ public class Jobs : Play {
 		Place(3, 0);
 		Program.Frame("");
 		Program.Frame("UpArrow");
-		Assert.Equal(new Vector2(3, 0.5f), PlayerController.checkPoint);
+		Assert.Equal(new Vector2(3, 0), PlayerController.checkPoint);
 		Assert.True(PlayerController.checkpoint1);
 		Frames(39, "");
 		Assert.Null(p.playerAnimator.runtimeAnimatorController);
@@ -170,7 +170,7 @@ public class Jobs : Play {
 		Place(6, 0);
 		Program.Frame("");
 		Program.Frame("RightArrow");
-		Assert.Equal(new Vector2(6, 0.5f), PlayerController.checkPoint);
+		Assert.Equal(new Vector2(6, 0), PlayerController.checkPoint);
 		Assert.True(PlayerController.checkpoint3);
 		Frames(42, "");
 		Assert.Same(p.playerControllers[2], p.playerAnimator.runtimeAnimatorController);
