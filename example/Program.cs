@@ -111,9 +111,9 @@ public static class Program {
 		p.playerControllers = Blank();
 		p.auraControllers = Blank();
 		p.olaControllers = Blank();
-		p.santuarioRojo = Shrine("Santuario Rojo", 3, 0);
-		p.santuarioAzul = Shrine("Santuario Azul", 6, 0);
-		p.santuarioAmarillo = Shrine("Santuario Amarillo", 40, 15.5f);
+		p.santuarioRojo = Shrine("Santuario Rojo", 3, 0, 0);
+		p.santuarioAzul = Shrine("Santuario Azul", 6, 0, 2);
+		p.santuarioAmarillo = Shrine("Santuario Amarillo", 40, 15.5f, 1);
 		p.santuarioVerde = Make("Santuario Verde", 88, 0.5f).AddComponent<Animator>();
 		Make("Suelo", 45, -1, 110, 1, "Ground");
 
@@ -174,9 +174,9 @@ public static class Program {
 		return g;
 	}
 
-	static Animator Shrine (string name, float x, float y) {
+	static Animator Shrine (string name, float x, float y, int santuario) {
 		GameObject g = Make(name, x, y, 1, 1);
-		g.AddComponent<SantuarioController>();
+		g.AddComponent<SantuarioController>().santuario = santuario;
 		return g.AddComponent<Animator>();
 	}
 

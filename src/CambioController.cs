@@ -24,6 +24,8 @@ public class CambioController : MonoBehaviour {
 
 	private bool flag;
 
+	private bool boton;
+
 	private AudioSource audio;
 
 	public bool trueCuandoEstaActivo;
@@ -60,6 +62,11 @@ public class CambioController : MonoBehaviour {
 			}
 		}
 
+		// A press is kept until the next physics step, which may come in a later frame or more than
+		// once in this one.
+		if(Input.GetButtonDown("ButtonB")){
+			boton = true;
+		}
 	}
 
 	/////////////////////////////////////////////////////////////////////////////////////////////////
@@ -67,13 +74,13 @@ public class CambioController : MonoBehaviour {
 	void FixedUpdate(){
 		// keyUp.down is true only on the first FixedUpdate a key is held, so the red aura flashes
 		// for a single step.
-		if(input.keyUp.down || Input.GetButtonDown("ButtonB")){
+		if(input.keyUp.down || boton){
 			PlayerController.roja = true;
 		}else {
 			PlayerController.roja = false;
 		}
 
-		if(input.keyUp.down || Input.GetButtonDown("ButtonB"))
+		if(input.keyUp.down || boton)
 		{
 			if(cambioActivated == true)
 			{
@@ -82,6 +89,7 @@ public class CambioController : MonoBehaviour {
 				activado = !activado;
 			}
 		}
+		boton = false;
 	}
 
 	void OnTriggerStay2D (Collider2D other) {

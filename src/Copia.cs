@@ -49,6 +49,7 @@ public class Copia : MonoBehaviour {
 
 	private AudioSource audio;
 	private bool flag;
+	private bool salto;
 
 	void Start ()
 	{
@@ -80,6 +81,12 @@ public class Copia : MonoBehaviour {
 			// Footstep audio stops whenever airborne; flag stays false, so it restarts only after
 			// input is released.
 			audio.Stop();
+		}
+
+		// A press is kept until the next physics step, which may come in a later frame or more than
+		// once in this one.
+		if(Input.GetKeyDown(KeyCode.Space) || Input.GetButtonDown("ButtonA")){
+			salto = true;
 		}
 	}
 
@@ -215,7 +222,7 @@ public class Copia : MonoBehaviour {
 			}
 		}
 
-		if((Input.GetKeyDown(KeyCode.Space) || Input.GetButtonDown("ButtonA")) && isGrounded == true){
+		if(salto == true && isGrounded == true){
 			// Multiplying an impulse by deltaTime ties jump height to the fixed step; at 0.02 s it
 			// is a 20-unit impulse.
 			r.AddForce(Vector2.up * 1000 * Time.deltaTime, ForceMode2D.Impulse);
@@ -226,6 +233,7 @@ public class Copia : MonoBehaviour {
 			verde = false;
 			playerAnimator.SetBool("jump", false);
 		}
+		salto = false;
 
 
 	}

@@ -25,6 +25,7 @@ public class InputKeyDefinition
 		if(Input.GetKey(key))
 		{
 			held = true;
+			up = false;
 			
 			if(!temp)
 			{

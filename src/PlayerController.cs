@@ -75,6 +75,8 @@ public class PlayerController : MonoBehaviour
     private AudioSource audio;
 
     private bool flag;
+
+    private bool salto;
     // Start is called before the first frame update
     void Start()
     {
@@ -112,6 +114,12 @@ public class PlayerController : MonoBehaviour
 
         Death();
 
+        // A press is kept until the next physics step, which may come in a later frame or more than
+        // once in this one.
+        if (Input.GetKeyDown(KeyCode.Space) || Input.GetButtonDown("ButtonA"))
+        {
+            salto = true;
+        }
     }
 
     private void FixedUpdate()
@@ -177,11 +185,10 @@ public class PlayerController : MonoBehaviour
 
         if (SantuarioController.perdidaVerde)
         {
+            playerAnimator.SetBool("perdida4", true);
             counter4 += Time.deltaTime;
         }
 
-        // This branch needs "perdida4" already true on the animator, and nothing here sets it
-        // beforehand.
         if(counter4 > 0.8f && playerAnimator.GetBool("perdida4"))
         {
             playerAnimator.SetBool("perdida4", true);
@@ -313,7 +320,7 @@ public class PlayerController : MonoBehaviour
             
         }
 
-        if ((Input.GetKeyDown(KeyCode.Space) || Input.GetButtonDown("ButtonA")) && isGrounded)
+        if (salto && isGrounded)
         {
             // Multiplying by the fixed timestep scales the impulse, so changing the physics rate
             // changes jump height.
@@ -327,5 +334,6 @@ public class PlayerController : MonoBehaviour
             verde = false;
             playerAnimator.SetBool("jump", false);
         }
+        salto = false;
     }
 }

@@ -11,6 +11,11 @@ public class SantuarioController : MonoBehaviour
 
     private bool[] santuarios = new bool[4];
 
+    /// <summary>
+    /// Which shrine this is: 0 red (Up), 1 yellow (Left), 2 blue (Right).
+    /// </summary>
+    public int santuario;
+
     private bool flag;
     private bool flag2;
     private bool flag3;
@@ -45,9 +50,9 @@ public class SantuarioController : MonoBehaviour
         ultimoEvento = true;
 
         // Each instance has its own array, so index 3 is never read in this file.
-        santuarios[0] = true;
-        santuarios[1] = true;
-        santuarios[2] = true;
+        santuarios[0] = santuario == 0;
+        santuarios[1] = santuario == 1;
+        santuarios[2] = santuario == 2;
         santuarios[3] = false;
 
     }
@@ -93,8 +98,7 @@ public class SantuarioController : MonoBehaviour
             PlayerController.checkpoint1 = true;
             perdidaRoja = true;
             santuarios[0] = false;
-            // Destroying the component stops later triggers; one shrine can still fire more than
-            // one branch in the same step if several keys are held.
+            // Destroying the component stops later triggers.
             Destroy(GetComponent<SantuarioController>());
         }
 

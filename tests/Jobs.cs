@@ -72,7 +72,7 @@ public class Jobs : Play {
 		Input.axes.Clear();
 
 		Rigidbody2D body = Player().GetComponent<Rigidbody2D>();
-		Program.Frame("Space");
+		Frames(2, "Space");
 		Assert.Equal(20, body.velocity.y, 3);
 		Assert.True(animator.GetBool("jump"));
 		Assert.True(PlayerController.verde);
@@ -82,6 +82,11 @@ public class Jobs : Play {
 		body.velocity = new Vector2(0, -1);
 		Program.Frame("");
 		Assert.True(animator.GetBool("falling"));
+		Engine.fixedSteps = 0;
+		Program.Frame("Space");
+		Engine.fixedSteps = 2;
+		Program.Frame("Space");
+		Assert.Equal(19, body.velocity.y, 3);
 	}
 
 	[Fact]
@@ -98,7 +103,7 @@ public class Jobs : Play {
 		Assert.False(animator.GetBool("grounded"));
 		Assert.Equal(0, sombra.color.a);
 		Assert.False(Player().GetComponent<AudioSource>().isPlaying);
-		Program.Frame("Space");
+		Frames(2, "Space");
 		Assert.Equal(0, Player().GetComponent<Rigidbody2D>().velocity.y);
 		Place(0, 0);
 		Frames(2, "");
@@ -153,6 +158,8 @@ public class Jobs : Play {
 		PlayerController p = Player().GetComponent<PlayerController>();
 		Place(3, 0);
 		Program.Frame("");
+		Program.Frame("LeftArrow");
+		Assert.False(SantuarioController.perdidaAmarilla);
 		Program.Frame("UpArrow");
 		Assert.Equal(new Vector2(3, 0), PlayerController.checkPoint);
 		Assert.True(PlayerController.checkpoint1);
@@ -181,6 +188,7 @@ public class Jobs : Play {
 	public void AuraAndWavesFollowThePlayerAndMirrorThePowers () {
 		Program.Open("MainStage");
 		Frames(3, "D");
+		Program.Frame("Space");
 		Program.Frame("Space UpArrow LeftArrow RightArrow");
 		foreach(string name in new[] { "Aura", "Olas" }){
 			Assert.Equal(At("Jugador"), At(name));
@@ -195,7 +203,7 @@ public class Jobs : Play {
 	[Fact]
 	public void UpInsideTheSwitchClearsTheBarrier_APressOutsideTogglesNothing () {
 		Program.Open("MainStage");
-		Program.Frame("ButtonB");
+		Frames(2, "ButtonB");
 		Assert.True(PlayerController.roja);
 		Assert.False(CambioController.activado);
 		Place(12, 0);
@@ -207,6 +215,15 @@ public class Jobs : Play {
 		Assert.Equal(0.2f, barrera.GetComponent<SpriteRenderer>().color.a);
 		Assert.True(barrera.GetComponent<AudioSource>().isPlaying);
 		Assert.Null(GameObject.Find("Plataforma IsGrounded"));
+
+		CambioController.activado = false;
+		Program.Open("MainStage");
+		Place(12, 0);
+		Frames(2, "");
+		Engine.fixedSteps = 2;
+		Program.Frame("ButtonB");
+		Program.Frame("");
+		Assert.True(CambioController.activado);
 	}
 
 	[Fact]
@@ -347,6 +364,10 @@ public class Jobs : Play {
 		Assert.Equal((false, false, true), (up.held, up.down, up.up));
 		Program.Frame("");
 		Assert.Equal((false, false, false), (up.held, up.down, up.up));
+		Program.Frame("UpArrow");
+		Program.Frame("");
+		Program.Frame("UpArrow");
+		Assert.Equal((true, true, false), (up.held, up.down, up.up));
 	}
 
 	[Fact]

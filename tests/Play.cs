@@ -14,6 +14,7 @@ public abstract class Play {
 				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 			}
 		}
+		Engine.fixedSteps = 1;
 		Application.LoadLevel("");
 		Input.axes.Clear();
 		Program.Frame("");

@@ -12,10 +12,13 @@ namespace UnityEngine {
 
 		public static readonly List<GameObject> objects = new List<GameObject>();
 
+		/// <summary>Physics steps (FixedUpdate and trigger contacts) in each frame: 1 unless set, as a frame as long as the fixed step.</summary>
+		public static int fixedSteps = 1;
+
 		static List<(Collider2D, Collider2D)> contacts = new List<(Collider2D, Collider2D)>();
 		static Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
-		/// <summary>Start for scripts not yet started, FixedUpdate, trigger contacts, Update.</summary>
+		/// <summary>Start for scripts not yet started, fixedSteps times FixedUpdate and trigger contacts, Update.</summary>
 		public static void Step () {
 			foreach(MonoBehaviour b in Scripts()){
 				if(!b.started && Live(b)){
@@ -23,8 +26,10 @@ namespace UnityEngine {
 					Send(b, "Start");
 				}
 			}
-			foreach(MonoBehaviour b in Scripts()) Send(b, "FixedUpdate");
-			Contacts();
+			for(int i = 0; i < fixedSteps; i++){
+				foreach(MonoBehaviour b in Scripts()) Send(b, "FixedUpdate");
+				Contacts();
+			}
 			foreach(MonoBehaviour b in Scripts()) Send(b, "Update");
 			Input.EndFrame();
 		}
