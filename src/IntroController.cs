@@ -16,7 +16,7 @@ public class IntroController : MonoBehaviour {
 	private AudioSource audio;
 
 	void Start () {
-		GetComponent<RawImage>().texture = movie as MovieTexture;
+		GetComponent<RawImage>().texture = movie;
 		audio = GetComponent<AudioSource>();
 		audio.clip = movie.audioClip;
 		movie.Play();

@@ -9,8 +9,6 @@ public class LauncherManager : MonoBehaviour {
 
 	private float time;
 
-	private GameObject o;
-
 	private Vector2 position;
 	private Quaternion rotation;
 
@@ -32,7 +30,7 @@ public class LauncherManager : MonoBehaviour {
 		time -= Time.deltaTime;
 
 		if(time <= 0){
-			o = Instantiate(bolaDeFuego, position, rotation) as GameObject;
+			Instantiate(bolaDeFuego, position, rotation);
 			audio.Play();
 			time = 2;
 		}
