@@ -11,13 +11,13 @@ public class InputKeyDefinition
 	/// Remembers whether the key was pressed at the previous Read, which turns level input into
 	/// edges.
 	/// </summary>
-	bool temp = false;
+	bool wasHeld = false;
 	public bool down = false;
 	public bool up = false;
 
 	public void Reset()
 	{
-		held = down = up = temp = false;
+		held = down = up = wasHeld = false;
 	}
 
 	public void Read(KeyCode key)
@@ -27,12 +27,12 @@ public class InputKeyDefinition
 			held = true;
 			up = false;
 			
-			if(!temp)
+			if(!wasHeld)
 			{
 				// down stays true for exactly one Read call, so callers must sample it in the same
 				// tick cycle.
 				down = true;
-				temp = true;
+				wasHeld = true;
 			}
 			else
 			{
@@ -42,7 +42,7 @@ public class InputKeyDefinition
 		else
 		{
 			held = false;
-			if(temp)
+			if(wasHeld)
 			{
 				up = true;
 			}
@@ -50,7 +50,7 @@ public class InputKeyDefinition
 			{
 				up = false;
 			}
-			temp = false;
+			wasHeld = false;
 			down = false;
 		}
 	}

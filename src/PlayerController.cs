@@ -276,9 +276,9 @@ public class PlayerController : MonoBehaviour
     void Controls()
     {
         // Axis and keyboard are both read, so A or D and a gamepad stick each move the player.
-        float m = Input.GetAxis("Horizontal");
+        float joystick = Input.GetAxis("Horizontal");
 
-        if (Input.GetKey(KeyCode.A) || m < 0)
+        if (Input.GetKey(KeyCode.A) || joystick < 0)
         {
             playerAnimator.SetBool("run", true);
             // Translate works in local space; the 180 degree Y rotation below makes the same right
@@ -295,7 +295,7 @@ public class PlayerController : MonoBehaviour
             }
         }
 
-        if (Input.GetKey(KeyCode.D) || m > 0)
+        if (Input.GetKey(KeyCode.D) || joystick > 0)
         {
             playerAnimator.SetBool("run", true);
             r.transform.Translate(Vector2.right * 5 * Time.deltaTime);
@@ -308,7 +308,7 @@ public class PlayerController : MonoBehaviour
             }
         }
 
-        if (!Input.GetKey(KeyCode.D) && !Input.GetKey(KeyCode.A) && m == 0)
+        if (!Input.GetKey(KeyCode.D) && !Input.GetKey(KeyCode.A) && joystick == 0)
         {
             playerAnimator.SetBool("run", false);
 

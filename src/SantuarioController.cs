@@ -16,9 +16,9 @@ public class SantuarioController : MonoBehaviour
     /// </summary>
     public int santuario;
 
-    private bool flag;
-    private bool flag2;
-    private bool flag3;
+    private bool arriba;
+    private bool izquierda;
+    private bool derecha;
     private bool flag4;
 
     [HideInInspector]
@@ -63,36 +63,36 @@ public class SantuarioController : MonoBehaviour
         // step, sees the current input.
         if (input.keyUp.down)
         {
-            flag = true;
+            arriba = true;
         }
         else
         {
-            flag = false;
+            arriba = false;
         }
 
         if (input.keyLeft.down)
         {
-            flag2 = true;
+            izquierda = true;
         }
         else
         {
-            flag2 = false;
+            izquierda = false;
         }
 
         if (input.keyRight.down)
         {
-            flag3 = true;
+            derecha = true;
         }
         else
         {
-            flag3 = false;
+            derecha = false;
         }
 
     }
 
     private void OnTriggerStay2D(Collider2D other)
     {
-        if (other.tag == "Player" && santuarios[0] && flag)
+        if (other.tag == "Player" && santuarios[0] && arriba)
         {
             PlayerController.checkPoint = this.transform.position;
             PlayerController.checkpoint1 = true;
@@ -103,7 +103,7 @@ public class SantuarioController : MonoBehaviour
         }
 
 
-        if (other.tag == "Player" && santuarios[1] && flag2)
+        if (other.tag == "Player" && santuarios[1] && izquierda)
         {
             PlayerController.checkPoint = this.transform.position;
             // From here on, falling below y = 14 counts as death.
@@ -116,7 +116,7 @@ public class SantuarioController : MonoBehaviour
 
         }
 
-        if(other.tag == "Player" && santuarios[2] && flag3)
+        if(other.tag == "Player" && santuarios[2] && derecha)
         {
             PlayerController.checkPoint = this.transform.position;
             PlayerController.checkpoint2 = false;
