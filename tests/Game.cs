@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of the game, through the levels the example makes, then the rules the jobs rest on.</summary>
-public class Jobs : Play {
+/// <summary>One test for each part of the game, through the levels the example makes, then the rules those parts rest on.</summary>
+public class Game : Play {
 
 	[Fact]
 	public void MenuButtonsLoadTheirLevelsAndSalirQuits () {
